@@ -1,0 +1,78 @@
+using UnityEngine;
+using System.Text.RegularExpressions;
+
+public class testi_backup_2 : MonoBehaviour {
+	
+	public string answer = null;
+	public int number1 = 0; //luku yksi
+	public int number2 = 0; //luku kaksi
+	public float laskuTapa = 0; //tyyppi
+	public float laske = 0; //asiat
+	public string ongelma = null; //ongelma
+	public string hoo = null;
+	
+	public int guiY = 300; //guin x asento
+	public int guiX = 240; //guin y asento
+	
+	public int pl1health = 100;
+	public int pl2health = 100;
+	
+	void OnGUI () { // tekstille paikka ja laatikko
+		answer = GUI.TextField (new Rect(guiY, guiX, 100, 20), answer, 2);
+		answer = Regex.Replace(answer, "[^0-9 ]", string.Empty);
+		
+		
+		
+		
+	}
+	
+	// Use this for initialization
+	void Start () {
+		StartMatikka();
+	}
+	
+	void StartMatikka () { // Tekee asiat
+		laskuTapa = (Random.Range(1,4)); //luvut
+		do {
+			number1 = Random.Range(1,9);
+			number2 = Random.Range(1,9);
+		} while ((laskuTapa == 2 || laskuTapa == 4) && number1 < number2);
+		
+		if (laskuTapa == 3) { //kertominen
+			laske = number1 * number2;
+			ongelma = number1 + "*" + number2;
+		}
+		
+		if (laskuTapa == 2) { //vähennys
+			laske = number1 - number2;
+			ongelma = number1 + "-" + number2;
+		}
+		
+		if (laskuTapa == 1) { //yhteenlasku ----------------
+			laske = number1 + number2;
+			ongelma = number1 + "+" + number2;
+			
+		}
+		
+		if (laskuTapa == 4) { //jako
+			laske = number1 / number2;
+			ongelma = number1 + "/" + number2;
+		}
+	}
+
+	void ChosenTwo () {
+	}
+	
+	void Update () {
+		guiText.text = ("Player 1 health: " + pl1health + "\r\nPlayer 2 health: " + pl2health + "\r\n\r\n\r\n\r\n\r\n\r\n\r\n\r\n" + ongelma);
+		
+		if(Input.GetKey(KeyCode.Return)) {
+			if (int.Parse(answer) == laske) {
+				StartMatikka();
+			} else {
+				StartMatikka();
+			}
+		}
+		
+	}
+}
