@@ -94,4 +94,22 @@ public class ScriptTests {
 	public void Player1ShowsItsGreeting() {
 		Assert.Equal("vittu hyvaa iltaa!", new Player("player1").script.guiText.text);
 	}
+
+	[Fact]
+	public void ProblemsTakeAllFourOperations() {
+		var player = new Player("testi_backup_2");
+		var game = (testi_backup_2)player.script;
+		string seen = "";
+		for (int i = 0; i < 200; i++) {
+			string[] numbers = game.ongelma.Split('+', '-', '*', '/');
+			int a = int.Parse(numbers[0]), b = int.Parse(numbers[1]);
+			char operation = game.ongelma[numbers[0].Length];
+			int expected = operation == '+' ? a + b : operation == '-' ? a - b : operation == '*' ? a * b : a / b;
+			Assert.Equal(expected, game.laske);
+			seen += operation;
+			player.Frame(0, "0");
+			player.Frame(0, null);
+		}
+		Assert.All("+-*/", operation => Assert.Contains(operation, seen));
+	}
 }

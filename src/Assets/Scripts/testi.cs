@@ -56,7 +56,7 @@ public class testi : MonoBehaviour {
 	}
 
 	void StartMatikka () { // random satunaisuus asioille
-		laskuTapa = (Random.Range(1,4)); //luvut
+		laskuTapa = (Random.Range(1,5)); //luvut
 		do {
 			number1 = Random.Range(1,9);
 			number2 = Random.Range(1,9);

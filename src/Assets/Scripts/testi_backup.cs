@@ -21,7 +21,7 @@ public class testi_backup : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		laskuTapa = (Random.Range(1,4)); //luvut
+		laskuTapa = (Random.Range(1,5)); //luvut
 		do {
 		number1 = Random.Range(1,9);
 		number2 = Random.Range(1,9);

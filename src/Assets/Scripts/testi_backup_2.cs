@@ -32,7 +32,7 @@ public class testi_backup_2 : MonoBehaviour {
 	}
 	
 	void StartMatikka () { // Tekee asiat
-		laskuTapa = (Random.Range(1,4)); //luvut
+		laskuTapa = (Random.Range(1,5)); //luvut
 		do {
 			number1 = Random.Range(1,9);
 			number2 = Random.Range(1,9);
