@@ -95,20 +95,30 @@ public class ScriptTests {
 		Assert.Equal("vittu hyvaa iltaa!", new Player("player1").script.guiText.text);
 	}
 
-	[Fact]
-	public void ProblemsTakeAllFourOperations() {
-		var player = new Player("testi_backup_2");
-		var game = (testi_backup_2)player.script;
+	// A new problem comes from a click for testi, from Enter for testi_backup_2 and from Start for testi_backup.
+	[Theory]
+	[InlineData("testi", "Attack")]
+	[InlineData("testi_backup_2", "0")]
+	[InlineData("testi_backup", null)]
+	public void ProblemsTakeAllFourOperationsAndDivideEvenly(string name, string draw) {
+		var player = new Player(name);
 		string seen = "";
 		for (int i = 0; i < 200; i++) {
+			if (draw == null) {
+				player = new Player(name);
+			}
+			else {
+				player.Frame(0, draw);
+				player.Frame(0, null);
+			}
+			dynamic game = player.script;
 			string[] numbers = game.ongelma.Split('+', '-', '*', '/');
 			int a = int.Parse(numbers[0]), b = int.Parse(numbers[1]);
 			char operation = game.ongelma[numbers[0].Length];
+			Assert.True(operation != '/' || a % b == 0, game.ongelma);
 			int expected = operation == '+' ? a + b : operation == '-' ? a - b : operation == '*' ? a * b : a / b;
-			Assert.Equal(expected, game.laske);
+			Assert.Equal(expected, (int)game.laske);
 			seen += operation;
-			player.Frame(0, "0");
-			player.Frame(0, null);
 		}
 		Assert.All("+-*/", operation => Assert.Contains(operation, seen));
 	}

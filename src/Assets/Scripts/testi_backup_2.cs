@@ -36,7 +36,7 @@ public class testi_backup_2 : MonoBehaviour {
 		do {
 			number1 = Random.Range(1,9);
 			number2 = Random.Range(1,9);
-		} while ((laskuTapa == 2 || laskuTapa == 4) && number1 < number2);
+		} while ((laskuTapa == 2 && number1 < number2) || (laskuTapa == 4 && number1 % number2 != 0));
 		
 		if (laskuTapa == 3) { //kertominen
 			laske = number1 * number2;
