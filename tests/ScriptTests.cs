@@ -117,7 +117,7 @@ public class ScriptTests {
 			char operation = game.ongelma[numbers[0].Length];
 			Assert.True(operation != '/' || a % b == 0, game.ongelma);
 			int expected = operation == '+' ? a + b : operation == '-' ? a - b : operation == '*' ? a * b : a / b;
-			Assert.Equal((float)expected, (float)game.laske);
+			Assert.Equal(expected, (float)game.laske);
 			seen += operation;
 		}
 		Assert.All("+-*/", operation => Assert.Contains(operation, seen));
