@@ -70,7 +70,7 @@ namespace UnityEngine {
 
 	public static class Mathf {
 		public static float Round(float f) {
-			return (float)System.Math.Round(f);
+			return System.MathF.Round(f);
 		}
 	}
 }
